@@ -104,7 +104,7 @@ public class MissionNode_New : MonoBehaviour
 
 	void CallPayCallBack (System.Collections.Generic.List<object> list, Enum_PayResult result)
 	{
-		if (result == Enum_PayResult.success) {
+		if (result == Enum_PayResult.Success) {
 			ClickOver_JiangLi ();
 		} else {
 			dradevan.Tools.Debug.Log ("----------------购买失败");

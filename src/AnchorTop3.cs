@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The top bar.
+/// </summary>
+public class AnchorTop3 : MonoBehaviour
+{
+}

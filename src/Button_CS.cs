@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The main menu's button bar.
+/// </summary>
+public class Button_CS : MonoBehaviour
+{
+}

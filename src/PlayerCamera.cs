@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The camera that follows the player in a run.
+/// </summary>
+public class PlayerCamera : MonoBehaviour
+{
+}

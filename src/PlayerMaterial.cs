@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// The player model's materials.
+/// </summary>
+public class PlayerMaterial : MonoBehaviour
+{
+}

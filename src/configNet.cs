@@ -1,0 +1,26 @@
+namespace BrabeRo
+{
+	/// <summary>
+	/// The network configuration; started first when the game starts. No request is made here.
+	/// </summary>
+	public class configNet
+	{
+		private static configNet instance = null;
+
+		public bool isStarted = false;
+
+		public static configNet Singleton()
+		{
+			if (instance == null)
+			{
+				instance = new configNet();
+			}
+			return instance;
+		}
+
+		public void Start()
+		{
+			isStarted = true;
+		}
+	}
+}
