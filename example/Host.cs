@@ -148,7 +148,7 @@ public static class Host
 		{
 			if (c is UILabel)
 			{
-				line += " \"" + ((UILabel)c).text + "\"";
+				line += " \"" + ((UILabel)c).text.Replace("\n", "\\n") + "\"";
 			}
 			else if (c is UISprite && ((UISprite)c).spriteName != "")
 			{
