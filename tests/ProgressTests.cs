@@ -195,7 +195,7 @@ public class ProgressTests
 		Assert.False(player.enabled);
 		Assert.False(player.isLoadInGame);
 		Play.Run("God GetLoginDaysTotal");
-		Assert.Null(PlayerManager.ins);
+		Assert.True(PlayerManager.ins == null);
 	}
 
 	[Fact]
