@@ -1,7 +1,7 @@
 // Stand-in for the phone platform's SDK used by PayALL and AndroidManager: carrier billing and the
 // exit dialog. Billing answers unpaid; only a test's own call to SetAnswerForTest changes that. The
 // exit dialog is an object "PlatformExitDialog" at the scene root whose buttons are ClickCancel and
-// ClickQuit.
+// ClickQuit; it is modal, so a second Show while it is open only takes the new callbacks.
 using System;
 using UnityEngine;
 
@@ -22,12 +22,16 @@ namespace PlatformSdk
 
 	public class ExitDialog : MonoBehaviour
 	{
+		private static ExitDialog dialog;
 		private Action onCancel;
 		private Action onQuit;
 
 		public static void Show(Action onCancel, Action onQuit)
 		{
-			ExitDialog dialog = new GameObject("PlatformExitDialog").AddComponent<ExitDialog>();
+			if (!dialog)
+			{
+				dialog = new GameObject("PlatformExitDialog").AddComponent<ExitDialog>();
+			}
 			dialog.onCancel = onCancel;
 			dialog.onQuit = onQuit;
 		}
