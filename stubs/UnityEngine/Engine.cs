@@ -72,7 +72,7 @@ namespace UnityEngine
             foreach (MonoBehaviour b in ActiveBehaviours().ToArray()) Send(b, message, args);
         }
 
-        public static IEnumerable<MonoBehaviour> ActiveBehaviours()
+        private static IEnumerable<MonoBehaviour> ActiveBehaviours()
         {
             return roots.ToArray().SelectMany(r => Walk(r.transform)).Where(t => t.gameObject.activeInHierarchy)
                 .SelectMany(t => t.gameObject.components.OfType<MonoBehaviour>());
@@ -101,11 +101,11 @@ namespace UnityEngine
         /// <summary>Calls the method if the component has it; a message without a receiver is dropped.</summary>
         public static bool Send(Component c, string message, params object[] args)
         {
-            MethodInfo m = FindMethod(c.GetType(), message, args.Length) ?? (args.Length > 0 ? FindMethod(c.GetType(), message, 0) : null);
+            MethodInfo m = FindMethod(c.GetType(), message, args.Length);
             if (m == null) return false;
             try
             {
-                m.Invoke(c, m.GetParameters().Length == 0 ? null : args);
+                m.Invoke(c, args);
             }
             catch (TargetInvocationException e)
             {
