@@ -50,9 +50,8 @@ namespace UnityEngine
             if (!Alive(obj)) return;
             if (obj is GameObject go)
             {
-                go.transform.parent = null;
-                Engine.roots.Remove(go);
                 go.MarkDestroyed();
+                go.transform.parent = null;
             }
             else if (obj is Component c)
             {
