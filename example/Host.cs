@@ -1,6 +1,7 @@
 // The start: does the engine's part and no more. It builds the first scene (an object "God" carrying
-// GodBLL, with children "UI" and "Res"), runs the loading sequence that the loading screen runs, then
-// reads commands from standard input, one frame after each, printing the active objects.
+// GodBLL, with children "UI" and "Res") and runs its first frame, in which the game's loading screen
+// starts the game; then it reads commands from standard input, one frame after each, printing the
+// active objects.
 using System;
 using System.Globalization;
 using System.Linq;
@@ -32,7 +33,7 @@ public static class Host
 	}
 
 	/// <summary>
-	/// The first scene: God's Awake, then InitAwake, InitStart and StartGame, and one frame.
+	/// The first scene: God's Awake, its fields set, then the first frame.
 	/// </summary>
 	public static GodBLL Start()
 	{
@@ -45,9 +46,6 @@ public static class Host
 		GodBLL godBLL = god.AddComponent<GodBLL>();
 		godBLL.objUi = ui;
 		godBLL.objRes = res;
-		godBLL.InitAwake();
-		godBLL.InitStart();
-		godBLL.StartGame();
 		Engine.Frame();
 		return godBLL;
 	}
@@ -62,8 +60,8 @@ public static class Host
 		{
 			if (words.Length == 2 && words[0] == "open")
 			{
-				Transform screen = ConstTools.LoadNewPrefab(words[1], Enum_PrefabType.UI, GodBLL.ins.objUi.transform);
-				screen.gameObject.AddComponent(typeof(GodBLL).Assembly.GetType(words[1], true));
+				typeof(GodBLL).Assembly.GetType(words[1], true);
+				ConstTools.LoadNewPrefab(words[1], Enum_PrefabType.UI, GodBLL.ins.objUi.transform);
 			}
 			else if (words.Length == 2 && words[0] == "key")
 			{

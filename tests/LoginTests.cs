@@ -75,6 +75,8 @@ public class LoginTests
 		Play.NewStart();
 		Play.Run("God LoadMainMenu", "open OneDayUiRoot");
 		Assert.Equal(2, Play.Get<OneDayUiRoot>("OneDayUiRoot").iDayCurr);
+		Play.Run("OneDayUiRoot Get");
+		Assert.Equal(2, PlayerPrefs.GetInt("KeyLoginDaysTotal"));
 	}
 
 	[Fact]

@@ -32,6 +32,8 @@ static class Play
 		ConstValue.isGeted = false;
 		ConstValue.enumLoadStageMode = Enum_StageMode.无尽模式;
 		GodBLL.gameState = Enum_GameState.MainMenu;
+		GodBLL.roleType_NSNS = RoleData.NSNS_RoleType.NanHai;
+		GodBLL.LoginDaysTotal = 0;
 		GodBLL.isPause = false;
 		GodBLL.isForcePause = false;
 		GodBLL.showQuitMessage = false;

@@ -208,7 +208,6 @@ public class ProgressTests
 		PlayerPrefs.Save();
 		Play.NewStart();
 		Assert.Equal(Enum_Quality.Low, GodBLL.quality);
-		god.GetLoginDaysTotal();
 		Assert.Equal(4, GodBLL.LoginDaysTotal);
 		Assert.Equal(12, GodBLL.totalPayRMB);
 

@@ -7,7 +7,7 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void FirstStartOpensRoleSelect_MainMenuShowsCoins_ASecondStartKeepsTheSave()
+	public void FirstStartAsksForARole_ThenTheMainMenuShowsCoins_LaterStartsOpenItWithTheSave()
 	{
 		GodBLL god = Play.FirstStart();
 		Assert.Equal(ConstValue.version, PlayerPrefs.GetFloat("KeyVersion"));
@@ -21,16 +21,18 @@ public class StartTests
 		Assert.NotNull(Play.Find("AdjustData"));
 		Assert.Equal("FirstSelectRoleUiRoot_33", god.objUi.transform.GetChild(0).name);
 
-		Play.Run("God LoadMainMenu");
+		Play.Run("FirstSelectRoleUiRoot_33 ClickRole NvHai");
+		Assert.Null(Play.Find("FirstSelectRoleUiRoot_33"));
 		Assert.True(god.mainmenu.objTitle.activeSelf);
 		Assert.Equal("0", god.anchorRT.label_JinBi.text);
 
 		GodBLL.publicData.JinBi_Add(30);
-		PlayerPrefs.SetInt("KeySelectRoleFirst", 1);
 		PlayerPrefs.SetFloat("KeyVersion", 0.5f);
 		PlayerPrefs.Save();
 		god = Play.NewStart();
 		Assert.True(ConstValue.isGongGao);
+		Assert.Equal(RoleData.NSNS_RoleType.NvHai, GodBLL.roleType_NSNS);
+		Assert.Equal(1, god.objUi.transform.childCount);
 		Assert.Equal("MainMenuRoot_33", god.objUi.transform.GetChild(0).name);
 		Assert.Equal("30", god.anchorRT.label_JinBi.text);
 	}

@@ -1,8 +1,10 @@
 // Stand-in for the Unity engine (UnityEngine namespace): objects, components, game objects and
 // transforms, with Unity's rule that a destroyed object compares equal to null. Prefabs are blank
-// placeholders: on a placeholder, its instances and their children, GetComponent<T> adds a missing
-// T and FindChild adds a missing child, and a component added so gets its null public fields of
-// GameObject or Component type filled with blank placeholders before its Awake.
+// placeholders: a prefab's instance carries the game's MonoBehaviour named like the prefab, when the
+// game has one, as the prefab would. On a placeholder, its instances and their children,
+// GetComponent<T> adds a missing T and FindChild adds a missing child, and a component added so gets
+// its null public fields of GameObject or Component type filled with blank placeholders before its
+// Awake.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -30,8 +32,9 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             GameObject source = (GameObject)original;
-            GameObject copy = new GameObject(source.name + "(Clone)") { placeholder = source.placeholder };
+            GameObject copy = new GameObject(source.name + "(Clone)") { placeholder = source.placeholder, script = source.script };
             copy.transform.localScale = source.transform.localScale;
+            if (source.script != null) copy.AddComponent(source.script);
             return copy;
         }
 
@@ -96,6 +99,7 @@ namespace UnityEngine
     {
         internal readonly List<Component> components = new List<Component>();
         internal bool placeholder;
+        internal Type script;
 
         public Transform transform { get; private set; }
         public string tag { get; set; } = "Untagged";

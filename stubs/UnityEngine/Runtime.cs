@@ -52,14 +52,20 @@ namespace UnityEngine
 
     public static class Resources
     {
-        /// <summary>The text file at the path under the Resources folder, else a blank placeholder prefab.</summary>
+        /// <summary>
+        /// The text file at the path under the Resources folder, else a blank placeholder prefab that
+        /// carries the game's MonoBehaviour named like it, if there is one.
+        /// </summary>
         public static Object Load(string path)
         {
             string file = Path.Combine(Engine.ResourcesPath, path);
             string dir = Path.GetDirectoryName(file);
             string found = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(file) + ".*").FirstOrDefault() : null;
             if (found != null) return new TextAsset { name = Path.GetFileName(path), text = File.ReadAllText(found) };
-            return new GameObject(Path.GetFileName(path), false) { placeholder = true };
+            string name = Path.GetFileName(path);
+            Type script = AppDomain.CurrentDomain.GetAssemblies().Where(a => a != typeof(Resources).Assembly).Select(a => a.GetType(name))
+                .FirstOrDefault(t => t != null && typeof(MonoBehaviour).IsAssignableFrom(t));
+            return new GameObject(name, false) { placeholder = true, script = script };
         }
 
         public static void UnloadUnusedAssets() { }
