@@ -1,15 +1,11 @@
-using System.Collections.Generic;
-
 namespace Assets.Script.TestGameProcess
 {
 	/// <summary>
-	/// The start-up steps, kept in order for a debug display.
+	/// The start-up steps for a debug display, which this build does not have.
 	/// </summary>
 	public class DebugInfoStr
 	{
 		private static DebugInfoStr instance = null;
-
-		public List<string> listInfo = new List<string>();
 
 		public static DebugInfoStr Singleton()
 		{
@@ -20,9 +16,11 @@ namespace Assets.Script.TestGameProcess
 			return instance;
 		}
 
+		/// <summary>
+		/// With no debug display, the step is dropped.
+		/// </summary>
 		public void AddDebugInfo(string info)
 		{
-			listInfo.Add(info);
 		}
 	}
 }

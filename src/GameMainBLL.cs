@@ -19,6 +19,7 @@ public class GameMainBLL : MonoBehaviour
 	void Awake()
 	{
 		ins = this;
+		GodBLL.isPause = false;
 		mission_TeShu = new Mission_TeShu_NSNS();
 		GodBLL.ins.InitMissionInfo();
 		GodBLL.gameState = Enum_GameState.Game_Running;

@@ -1,13 +1,11 @@
 namespace GameEvent
 {
 	/// <summary>
-	/// Shows the network error screen once armed; no request fails here, so it never shows.
+	/// The network error screen; no request is made here, so none fails and it never shows.
 	/// </summary>
 	public class NetErrorHandler
 	{
 		private static NetErrorHandler instance = null;
-
-		public bool isArmed = false;
 
 		public static NetErrorHandler getSingleton()
 		{
@@ -18,9 +16,11 @@ namespace GameEvent
 			return instance;
 		}
 
+		/// <summary>
+		/// Would watch for network errors; with no request made, there is nothing to watch.
+		/// </summary>
 		public void actionNetError()
 		{
-			isArmed = true;
 		}
 	}
 }

@@ -10,15 +10,6 @@ public class TeachBLL : MonoBehaviour
 
 	public Enum_TeachGroup eGroup = Enum_TeachGroup.None;
 
-	void Awake()
-	{
-		// Only the TeachRoot screen carries this script; asked for elsewhere, there is none.
-		if (gameObject.name != Enum_PrefabName.TeachRoot.ToString())
-		{
-			DestroyImmediate(this);
-		}
-	}
-
 	public static void Teach_PreShow()
 	{
 		if (ins == null)

@@ -7,8 +7,6 @@ namespace BrabeRo
 	{
 		private static configNet instance = null;
 
-		public bool isStarted = false;
-
 		public static configNet Singleton()
 		{
 			if (instance == null)
@@ -18,9 +16,11 @@ namespace BrabeRo
 			return instance;
 		}
 
+		/// <summary>
+		/// Nothing to set up here: the game makes no request.
+		/// </summary>
 		public void Start()
 		{
-			isStarted = true;
 		}
 	}
 }

@@ -38,6 +38,7 @@ static class Play
 		GodBLL.isForcePause = false;
 		GodBLL.showQuitMessage = false;
 		PlatformSdk.Billing.SetAnswerForTest(false);
+		Umeng.GA.Events.Clear();
 		return Host.Start();
 	}
 

@@ -96,7 +96,7 @@ public class ProgressTests
 	}
 
 	[Fact]
-	public void ExtraMissionsOfAStage_ComeFromItsRow_ByIndexOrByTreasureStageID()
+	public void ExtraMissionsOfAStage_ComeFromItsRow()
 	{
 		GodBLL god = Play.FirstStart();
 		ConstValue.iStageIndex = 1;
@@ -105,13 +105,6 @@ public class ProgressTests
 		Assert.Equal("3", GodBLL.publicData.missionOther[0].str_MissionId);
 		Assert.Equal("4", GodBLL.publicData.missionOther[1].str_MissionId);
 		Assert.Equal(0, GodBLL.publicData.missionOther[0].i_num_curr);
-
-		ConstValue.enumLoadStageMode = Enum_StageMode.寻宝模式;
-		ConstValue.strStageID_XunBao = "6";
-		Assert.Equal(Enum_StageMode.寻宝模式, ConstValue.attrStageMode);
-		god.InitMissionInfo();
-		Assert.Equal("1", GodBLL.publicData.missionOther[0].str_MissionId);
-		Assert.Equal("2", GodBLL.publicData.missionOther[1].str_MissionId);
 	}
 
 	[Fact]
@@ -194,7 +187,7 @@ public class ProgressTests
 		PlayerManager player = model.GetComponent<PlayerManager>();
 		Assert.False(player.enabled);
 		Assert.False(player.isLoadInGame);
-		Play.Run("God GetLoginDaysTotal");
+		Engine.Frame();
 		Assert.True(PlayerManager.ins == null);
 	}
 

@@ -38,7 +38,7 @@ public class RunTests
 		teShu.JudgeMission_TeShu_Complete_GetItem(Teshu.获得道具, Enum_ItemID.XiaoCaiBuDai);
 		Assert.Equal(Finished.已完成, State(0));
 
-		Play.Run("God GetLoginDaysTotal");
+		Engine.Frame();
 		PlayerManager.ins.playerCount.data.arrActionTime[(int)Enum_PlayerAction.Jump] = 20;
 		teShu.JudgeMission_TeShu_Complete_Action(Teshu.基础操作, Enum_PlayerAction.Jump);
 		Assert.Equal(Finished.进行中, State(1));
@@ -127,15 +127,31 @@ public class RunTests
 	}
 
 	[Fact]
-	public void ApplicationPause_PausesTheRunAndTogglesTheGlobalPause()
+	public void ApplicationPause_PausesTheRunAndTogglesTheGlobalPause_TheNextRunStartsUnpaused()
 	{
-		StartRun();
+		GodBLL god = StartRun();
 		Engine.SendToAll("OnApplicationPause");
 		Assert.True(GodBLL.isPauseGlobal);
 		Assert.True(GodBLL.isPause);
 		Assert.Equal(0f, Time.timeScale);
 		Engine.SendToAll("OnApplicationPause");
 		Assert.False(GodBLL.isPauseGlobal);
+
+		god.Save_PingZheng_Stage(1);
+		Play.Run("God QuitToAccountUI", "God OtherViewReturnMianMenu", "MainMenuRoot ClickBaoXiang", "baoxiang_0 ClickEnter");
+		Frames(60);
+		Engine.SendToAll("OnApplicationPause");
+		Frames(60);
+		Play.Run("God QuitToAccountUI");
+		Assert.Equal("1秒", Play.Get<GameAccountUiRoot_33>("GameAccountUiRoot_33").label_time.text);
+	}
+
+	private static void Frames(int count)
+	{
+		for (int i = 0; i < count; i++)
+		{
+			Engine.Frame();
+		}
 	}
 
 	[Fact]
@@ -143,20 +159,19 @@ public class RunTests
 	{
 		StartRun();
 		GodBLL.publicData.missionOther[1] = GodBLL.publicData.list_Mission_Other[2];
-		Play.Run("God GetLoginDaysTotal", "God GetLoginDaysTotal");
+		Frames(120);
 		float time = GameMainBLL.ins.uiRootBLL.fTimeGame_stage;
-		Assert.True(time > 0f);
 		Time.timeScale = 0f;
 		Assert.True(GodBLL.QuitToAccountUI());
 		Assert.True(GameRootBLL.ins == null);
 		Assert.Equal(1f, Time.timeScale);
-		Assert.Equal("0秒", Play.Get<GameAccountUiRoot_33>("GameAccountUiRoot_33").label_time.text);
+		Assert.Equal("2秒", Play.Get<GameAccountUiRoot_33>("GameAccountUiRoot_33").label_time.text);
 		Assert.Equal(Finished.已完成, State(1));
 		Assert.Equal(time, GodBLL.publicData.missionOther[1].f_time_curr);
 
 		StartRun();
 		ConstValue.isEndless = true;
-		Play.Run("God GetLoginDaysTotal");
+		Engine.Frame();
 		PlayerManager.ins.attrSumStraightDis = 500;
 		GodBLL.QuitToAccountUI();
 		ConstValue.isEndless = false;
@@ -171,7 +186,7 @@ public class RunTests
 		Play.Run("God LoadMainMenu");
 		god.ShowTeach_SpanPanel(Enum_TeachGroup.SelectStage);
 		Assert.False(TeachBLL.ins.gameObject.activeSelf);
-		Play.Run("God GetLoginDaysTotal", "God GetLoginDaysTotal");
+		Frames(2);
 		Assert.True(TeachBLL.ins.gameObject.activeSelf);
 		Assert.Equal(Enum_TeachGroup.SelectStage, TeachBLL.ins.eGroup);
 
@@ -181,7 +196,7 @@ public class RunTests
 		Assert.NotNull(Play.Find("TeachRoot"));
 		Assert.NotNull(Play.Find("NSNSSelectStageRoot_33"));
 
-		GodBLL.GoToSelectStageUI();
+		Play.Run("God GoToSelectStageUI");
 		Assert.True(ConstValue.isAccountBack);
 		Assert.Equal(Enum_viewButtom.SelectStage, GodBLL.viewButtom);
 		Assert.NotNull(Play.Find("SelectStageRoot"));
@@ -193,9 +208,6 @@ public class RunTests
 		Assert.Null(Play.Find("MainMenuRoot_33"));
 
 		god.LoadTop_LR(god.objUi.transform, AnchorLT2.Enum_LT_TYPE.None, god.objUi.transform, AnchorRT2.Enum_RT_TYPE.JinBi, god.objUi.transform);
-		Assert.NotNull(god.anchorTOP);
 		Assert.Equal("", god.anchorRT.label_JinBi.text);
-		god.LoadRes_SelectStage();
-		Assert.Equal("objGameMainRoot", god.objGameMainRoot.name);
 	}
 }

@@ -54,7 +54,7 @@ public class ShopTests
 		Assert.True(label.obj_add.activeSelf);
 		Assert.False(label.obj_low.activeSelf);
 		Assert.Equal(new[] { "2_s", "5_s" }, Digits(label.numToSprite_CS.gameObject));
-		Play.Run("God GetLoginDaysTotal");
+		Engine.Frame();
 		Assert.Equal(200f, label.transform.localPosition.y);
 		Assert.False(label.gameObject.activeSelf);
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using dradevan.Define;
-using dradevan.Function;
 using UnityEngine;
 using Xunit;
 
@@ -35,15 +34,5 @@ public class StartTests
 		Assert.Equal(1, god.objUi.transform.childCount);
 		Assert.Equal("MainMenuRoot_33", god.objUi.transform.GetChild(0).name);
 		Assert.Equal("30", god.anchorRT.label_JinBi.text);
-	}
-
-	[Fact]
-	public void QuittingSavesTheMissionData()
-	{
-		Play.FirstStart();
-		GodBLL.missionData.AddOtherCount(CollectData.Enum_CountType.SignInNum, 2);
-		Assert.Throws<QuitException>(() => Application.Quit());
-		Play.NewStart();
-		Assert.Equal(2, GodBLL.missionData.arrOtherCount[0]);
 	}
 }

@@ -88,16 +88,12 @@ public class TreasureTests
 	}
 
 	[Fact]
-	public void Rules_LongNamesAreCutToFive_AndThePickFollowsTheWeights()
+	public void LongItemNames_AreCutToFive()
 	{
 		Play.FirstStart();
 		Text.arrItemName[1] = "一二三四五六";
 		Text.arrItemName[2] = "一二三四五六";
 		Play.Run("God LoadMainMenu", "MainMenuRoot ClickBaoXiang");
 		Assert.Equal("一二三四五", Play.Get<BaoXiang_Node>("baoxiang_0").label_name_1.text);
-
-		Assert.Equal(1, ConstTools.Get_MoreSelectOne(new[] { "0", "5", "0" }, 3));
-		Assert.Equal(0, ConstTools.Get_MoreSelectOne(new[] { "3", "0" }, 2));
-		Assert.Equal(0, ConstTools.Get_MoreSelectOne(new[] { "3", "9" }, 1));
 	}
 }

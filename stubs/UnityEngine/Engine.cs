@@ -42,9 +42,13 @@ namespace UnityEngine
         /// <summary>The key is down during the next frame.</summary>
         public static void PressKey(KeyCode key) { keysNextFrame.Add(key); }
 
-        /// <summary>One frame: pending Starts, Update on active components, then coroutines.</summary>
+        /// <summary>
+        /// One frame: pending Starts, Update on active components, then coroutines. The objects in
+        /// the scene at its start have then run their first frame (marked on prefab instances).
+        /// </summary>
         public static void Frame()
         {
+            GameObject[] present = roots.SelectMany(r => Walk(r.transform)).Select(t => t.gameObject).Where(go => go.instance).ToArray();
             keysDown.Clear();
             keysDown.UnionWith(keysNextFrame);
             keysNextFrame.Clear();
@@ -64,6 +68,7 @@ namespace UnityEngine
                 if (!co.owner || !co.routine.MoveNext()) coroutines.Remove(co);
             }
             keysDown.Clear();
+            foreach (GameObject go in present) go.framed = true;
         }
 
         /// <summary>Sends a message to every component of every active object in the scene.</summary>

@@ -4,7 +4,9 @@
 // game has one, as the prefab would. On a placeholder, its instances and their children,
 // GetComponent<T> adds a missing T and FindChild adds a missing child, and a component added so gets
 // its null public fields of GameObject or Component type filled with blank placeholders before its
-// Awake.
+// Awake. An instance itself gets a missing game script only until it has run its first frame, as a
+// prefab's scripts are fixed when it is made; engine and NGUI types, and the blank content inside it,
+// at any time.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,7 +34,7 @@ namespace UnityEngine
         public static Object Instantiate(Object original)
         {
             GameObject source = (GameObject)original;
-            GameObject copy = new GameObject(source.name + "(Clone)") { placeholder = source.placeholder, script = source.script };
+            GameObject copy = new GameObject(source.name + "(Clone)") { placeholder = source.placeholder, script = source.script, instance = true };
             copy.transform.localScale = source.transform.localScale;
             if (source.script != null) copy.AddComponent(source.script);
             return copy;
@@ -100,6 +102,8 @@ namespace UnityEngine
         internal readonly List<Component> components = new List<Component>();
         internal bool placeholder;
         internal Type script;
+        internal bool instance;
+        internal bool framed;
 
         public Transform transform { get; private set; }
         public string tag { get; set; } = "Untagged";
@@ -125,7 +129,7 @@ namespace UnityEngine
         public Component GetComponent(Type type)
         {
             Component found = components.FirstOrDefault(type.IsInstanceOfType);
-            if (found == null && placeholder) found = AddComponent(type);
+            if (found == null && placeholder && (!framed || type.Assembly == typeof(GameObject).Assembly)) found = AddComponent(type);
             return found;
         }
 
