@@ -60,10 +60,10 @@ public static class ConstValue
 	public static int[] iStageJiangLi_XunBao;
 
 	/// <summary>
-	/// The mode of the stage being loaded: a stage chosen from the stage list is played in 无尽模式;
+	/// The mode of the stage being loaded: a stage chosen from the stage list is played in 关卡模式;
 	/// the treasure hunt sets 寻宝模式.
 	/// </summary>
-	public static Enum_StageMode enumLoadStageMode = Enum_StageMode.无尽模式;
+	public static Enum_StageMode enumLoadStageMode = Enum_StageMode.关卡模式;
 
 	public static Enum_StageMode attrStageMode
 	{

@@ -3,6 +3,7 @@ public enum Enum_StageMode
 	寻宝模式,
 	无尽模式,
 	答题模式,
+	关卡模式,
 }
 
 public enum Enum_PayResult

@@ -1471,8 +1471,8 @@ public class GodBLL : MonoBehaviour
     /// </summary>
     public void SaveStageInfo()
     {
-        // Only endless and quiz modes go on to save stage progress. Every other mode returns here.
-        if (ConstValue.attrStageMode != Enum_StageMode.无尽模式 && ConstValue.attrStageMode != Enum_StageMode.答题模式)
+        // Only stage-list and quiz modes go on to save stage progress. Every other mode returns here.
+        if (ConstValue.attrStageMode != Enum_StageMode.关卡模式 && ConstValue.attrStageMode != Enum_StageMode.答题模式)
         {
             return;
         }

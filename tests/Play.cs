@@ -30,7 +30,7 @@ static class Play
 	{
 		ConstValue.isFirstLogin = true;
 		ConstValue.isGeted = false;
-		ConstValue.enumLoadStageMode = Enum_StageMode.无尽模式;
+		ConstValue.enumLoadStageMode = Enum_StageMode.关卡模式;
 		GodBLL.gameState = Enum_GameState.MainMenu;
 		GodBLL.roleType_NSNS = RoleData.NSNS_RoleType.NanHai;
 		GodBLL.LoginDaysTotal = 0;

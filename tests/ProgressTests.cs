@@ -79,6 +79,9 @@ public class ProgressTests
 		ConstValue.enumLoadStageMode = Enum_StageMode.寻宝模式;
 		god.SaveStageInfo();
 		Assert.Equal(24, PlayerPrefs.GetInt("keyStage"));
+		ConstValue.enumLoadStageMode = Enum_StageMode.无尽模式;
+		god.SaveStageInfo();
+		Assert.Equal(24, PlayerPrefs.GetInt("keyStage"));
 	}
 
 	[Fact]
