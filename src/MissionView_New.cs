@@ -38,10 +38,9 @@ public class MissionView_New : MonoBehaviour {
 
 			con [i] = GodBLL.missionData.arrCurrentMissionData [i];
 
-			trans = ConstTools.LoadNewPrefab(name_node, Enum_PrefabType.UI, objParent.transform);
+			trans = con [i] != null ? ConstTools.LoadNewPrefab(name_node, Enum_PrefabType.UI, objParent.transform) : null;
 				
-			// A slot with no mission still loads a prefab, but it is left unnamed, unplaced and
-			// unregistered.
+			// A slot with no mission loads no row and stays empty.
 			if (con[i] != null && trans) {
 				trans.name = name_node + "_" + i;
 				trans.localPosition = new Vector3 (pos [0], pos [1] - i * pos [2], 0);

@@ -100,8 +100,10 @@ public class MissionTests
 		Assert.Equal("0,0,1", PlayerPrefs.GetString("KeyMissionOrder"));
 		Play.NewStart();
 		Play.Run("open MissionView_New");
+		MissionView_New view = Play.Get<MissionView_New>("MissionView_New");
 		Assert.Null(Play.Find("Mission_Node_33_2"));
-		Assert.False(Play.Get<MissionView_New>("MissionView_New").RefreshNewMission(2));
+		Assert.Equal(2, view.objParent.transform.childCount);
+		Assert.False(view.RefreshNewMission(2));
 	}
 
 	[Fact]
