@@ -409,10 +409,10 @@ public class GodBLL : MonoBehaviour
 
     public void LoadRes_SelectStage()
     {
-        Transform objRes = ConstTools.LoadNewPrefab("Res_SelectStage", Enum_PrefabType.Other, this.objRes.transform);
-        if (objRes != null)
+        Transform transRes = ConstTools.LoadNewPrefab("Res_SelectStage", Enum_PrefabType.Other, this.objRes.transform);
+        if (transRes != null)
         {
-            PreloadRes preRoot = objRes.GetComponent<PreloadRes>();
+            PreloadRes preRoot = transRes.GetComponent<PreloadRes>();
             if (preRoot != null)
             {
                 objGameMainRoot = preRoot.objGameMainRoot;
@@ -517,7 +517,7 @@ public class GodBLL : MonoBehaviour
     }
     public void LoadFirstSelectRole()
     {
-        Transform thiz = ConstTools.LoadNewPrefab("FirstSelectRoleUiRoot_33", Enum_PrefabType.UI, this.objUi.transform);
+        ConstTools.LoadNewPrefab("FirstSelectRoleUiRoot_33", Enum_PrefabType.UI, this.objUi.transform);
     }
     public void LoadMainMenu()
     {
@@ -876,11 +876,11 @@ public class GodBLL : MonoBehaviour
     /// </summary>
     public static void ResetItemGroupDataState()
     {
-        ItemGroupData his = null;
+        ItemGroupData groupData = null;
         foreach (string key in tableDiWuDataBuff.Keys)
         {
-            his = tableDiWuDataBuff[key] as ItemGroupData;
-            his.Reset();
+            groupData = tableDiWuDataBuff[key] as ItemGroupData;
+            groupData.Reset();
         }
     }
 
@@ -976,9 +976,8 @@ public class GodBLL : MonoBehaviour
             iLoadNum = arrStageStarLoad.Length;
             for (int i = 0; i < iLoadNum; i++)
             {
-                string sdasd = arrStageStarLoad[i];
-                string[] aaa = sdasd.Split('#');
-                int indexBuff = int.Parse(aaa[0]);
+                string[] arrUnlock = arrStageStarLoad[i].Split('#');
+                int indexBuff = int.Parse(arrUnlock[0]);
                 // Only the upper bound is checked. An index of 0 or less would fall below the
                 // array.
                 if (indexBuff - 1 < loadBuff.Length)
@@ -1050,7 +1049,7 @@ public class GodBLL : MonoBehaviour
         ConstValue.starGetAll = 0;
 
         // len is the number of whole stages in the save. With 3 stars per stage, 72 entries make
-        // 24 stages, and stages past len get no stars. The offsets below use a fixed 3 per stage.
+        // 24 stages, and stages past len get no stars.
         int len = str.Length / ConstValue.iStage_StarNum;
 
         for (int i = 0; i < ConstValue.iStageCountWash; i++)
@@ -1063,12 +1062,12 @@ public class GodBLL : MonoBehaviour
             }
             else
             {
-                ConstValue.arrStageStar[i, 0] = 1 == int.Parse(str[i * 3]);
-                ConstValue.starGetAll += int.Parse(str[i * 3]);
-                ConstValue.arrStageStar[i, 1] = 1 == int.Parse(str[i * 3 + 1]);
-                ConstValue.starGetAll += int.Parse(str[i * 3 + 1]);
-                ConstValue.arrStageStar[i, 2] = 1 == int.Parse(str[i * 3 + 2]);
-                ConstValue.starGetAll += int.Parse(str[i * 3 + 2]);
+                ConstValue.arrStageStar[i, 0] = 1 == int.Parse(str[i * ConstValue.iStage_StarNum]);
+                ConstValue.starGetAll += int.Parse(str[i * ConstValue.iStage_StarNum]);
+                ConstValue.arrStageStar[i, 1] = 1 == int.Parse(str[i * ConstValue.iStage_StarNum + 1]);
+                ConstValue.starGetAll += int.Parse(str[i * ConstValue.iStage_StarNum + 1]);
+                ConstValue.arrStageStar[i, 2] = 1 == int.Parse(str[i * ConstValue.iStage_StarNum + 2]);
+                ConstValue.starGetAll += int.Parse(str[i * ConstValue.iStage_StarNum + 2]);
             }
         }
     }
@@ -1343,7 +1342,7 @@ public class GodBLL : MonoBehaviour
             int jj = 0;
             for (jj = 0; jj < publicData.List_JiangLi_Stage.Count; jj++)
             {
-                if (ConstValue.strStageID_XunBao.ToString().Equals(publicData.List_JiangLi_Stage[jj].strStageStarData[0]))
+                if (ConstValue.strStageID_XunBao.Equals(publicData.List_JiangLi_Stage[jj].strStageStarData[0]))
                 {
                     str = publicData.List_JiangLi_Stage[jj].strStageStarData[MissionID];
                     break;
