@@ -82,9 +82,4 @@ public static class ConstValue
 	{
 		return Text.arrItemName[(int)item];
 	}
-
-	public static string GetPngNameItem(Enum_ItemID item)
-	{
-		return Text.arrItemIconName[(int)item];
-	}
 }

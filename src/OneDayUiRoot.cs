@@ -72,8 +72,8 @@ public class OneDayUiRoot : MonoBehaviour
 		}
 
 		
-		string GetDate = PlayerPrefs.GetString (strKey);
-		if (string.IsNullOrEmpty (GetDate)) {
+		string strSavedDate = PlayerPrefs.GetString (strKey);
+		if (string.IsNullOrEmpty (strSavedDate)) {
 			iDayCurr = 1;
 			
 			GodBLL.LoginDaysTotal = 0;
@@ -123,7 +123,7 @@ public class OneDayUiRoot : MonoBehaviour
 		
 		
 		// The day counter wraps after day 7 back to day 1, while LoginDaysTotal keeps counting.
-		if (iDayCurr == 7) {
+		if (iDayCurr == len) {
 			PlayerPrefs.SetInt (Enum_PlayerPrefsKey.KeyLoginDays.ToString (), 1);
 		} else {
 			PlayerPrefs.SetInt (Enum_PlayerPrefsKey.KeyLoginDays.ToString (), iDayCurr + 1);
@@ -154,24 +154,6 @@ public class OneDayUiRoot : MonoBehaviour
 		
 		//友盟
 		CountTools.UM_OtherJiangLi(item, num, 0, Umeng.GA.BonusSource.登陆奖励);
-		
-		string strPngName = ConstValue.GetPngNameItem (item);
-		
-		// jpcz is worked out per bag size (300, 100 or 50 per bag) but is not used below.
-		int jpcz = 0;
-		switch (item) {
-		case dradevan.Item.Enum_ItemID.DaCaiBuDai:
-			jpcz = 300 *num;
-			break;
-		case dradevan.Item.Enum_ItemID.ZhongCaiBuDai:
-			jpcz = 100 *num;
-			break;
-		case dradevan.Item.Enum_ItemID.XiaoCaiBuDai:
-			jpcz = 50 * num;
-			break;
-		default:
-			break;
-		}
 		
 		string strInfo = "获得道具: " + ConstValue.strColor_red + strName + "[-] x" + num + "\n 效果: " + Text.arrItemMiaoShu [index];
 		
