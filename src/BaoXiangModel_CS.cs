@@ -21,8 +21,8 @@ public class BaoXiangModel_CS : MonoBehaviour {
 		// The clip range follows the inner background sprite, 10 units shorter in height.
 		panel.drawCallClipRange = new Vector4(0f,
 		                                      0f,
-		                                      (float)spriteBg_in.width,
-		                                      (float)(spriteBg_in.height - 10));
+		                                      spriteBg_in.width,
+		                                      spriteBg_in.height - 10);
 		// Starts the scroll position at 0, the first row.
 		bar.value = 0f;
 		numToSprite.SetNum_NormalOrder(ConstValue.starGetAll, NumToSprite_CS.Enum_NumNameType._s);
@@ -32,7 +32,6 @@ public class BaoXiangModel_CS : MonoBehaviour {
 	private void InitNode()
 	{
 		List<StageStar_Node> list_data = new List<StageStar_Node>();
-		list_data.Clear();
 		for(int i = 0; i < GodBLL.publicData.List_JiangLi_Stage.Count; ++i)
 		{
 			// Stages whose field 18 is "k" are left out. BaoXiang_Node shows field 18 as the stage

@@ -22,7 +22,6 @@ public class BaoXiang_Node : MonoBehaviour {
 	private bool isEnterGame_pz = false;
 
 	private int iStarNeed;
-	private int id_4;
 	private int[] iJiangLi = new int[4];
 
 	// Use this for initialization
@@ -64,8 +63,7 @@ public class BaoXiang_Node : MonoBehaviour {
 		}
 		//奖励 1
 		string[] strOne = node.strStageStarData[5].Split(':');
-		string strRate = node.strStageStarData[6];
-		string[] strRates = strRate.Split(':');
+		string[] strRates = node.strStageStarData[6].Split(':');
 		int selectOne = ConstTools.Get_MoreSelectOne(strRates, strRates.Length);
 		string[] arrOne = strOne[selectOne].Split('*');
 		int iTemp = int.Parse(arrOne[0]);
@@ -88,8 +86,7 @@ public class BaoXiang_Node : MonoBehaviour {
 
 		//凭证 2
 		strOne = node.strStageStarData[7].Split(':');
-		strRate = node.strStageStarData[8];
-		strRates = strRate.Split(':');
+		strRates = node.strStageStarData[8].Split(':');
 		selectOne = ConstTools.Get_MoreSelectOne(strRates, strRates.Length);
 		arrOne = strOne[selectOne].Split('*');
 		iTemp = int.Parse(arrOne[0]);
