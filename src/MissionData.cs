@@ -8,7 +8,7 @@ using dradevan.Function;
 /// </summary>
 public class MissionData
 {
-	private const int iSlotNum = 3;
+	public const int iSlotNum = 3;
 
 	private static readonly MissionCondition[][] arrMission = new MissionCondition[][] {
 		new MissionCondition[] {

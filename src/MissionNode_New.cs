@@ -50,7 +50,7 @@ public class MissionNode_New : MonoBehaviour
 		#region 钥匙
 		// A finished mission shows only the third key and hides the cost label, since there is
 		// nothing left to skip.
-		if (con.attrFinish == true) {
+		if (con.attrFinish) {
 			objKey1.SetActive (false);
 			objKey2.SetActive (false);
 			objKey3.SetActive (true);
@@ -182,8 +182,7 @@ public class MissionNode_New : MonoBehaviour
 	//执行任务
 	public void ClickGo ()
 	{
-		Transform trans;
-		trans = ConstTools.NewPrefab(Enum_PrefabName.NSNSSelectStageRoot_33.ToString(), Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
+		Transform trans = ConstTools.NewPrefab(Enum_PrefabName.NSNSSelectStageRoot_33.ToString(), Enum_PrefabType.UI, Enum_PoolName.UI.ToString());
 		
 		
 		dradevan.Tools.Debug.Log ("OnEnterGame------------------->" + trans);

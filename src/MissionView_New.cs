@@ -29,19 +29,17 @@ public class MissionView_New : MonoBehaviour {
 		// Mission data is checked before the three current missions are read.
 		GodBLL.missionData.CheckMission ();
 
-		int missionNum = 3;
+		int missionNum = MissionData.iSlotNum;
 		con = new MissionCondition[missionNum];
 		missionNode_New_old = new MissionNode_New[missionNum];
 
 		for (int i = 0; i < missionNum; i++) {
-			Transform trans;
-
 			con [i] = GodBLL.missionData.arrCurrentMissionData [i];
 
-			trans = con [i] != null ? ConstTools.LoadNewPrefab(name_node, Enum_PrefabType.UI, objParent.transform) : null;
+			Transform trans = con [i] != null ? ConstTools.LoadNewPrefab(name_node, Enum_PrefabType.UI, objParent.transform) : null;
 				
 			// A slot with no mission loads no row and stays empty.
-			if (con[i] != null && trans) {
+			if (trans) {
 				trans.name = name_node + "_" + i;
 				trans.localPosition = new Vector3 (pos [0], pos [1] - i * pos [2], 0);
 				
@@ -64,13 +62,10 @@ public class MissionView_New : MonoBehaviour {
 		con[index] = GodBLL.missionData.GetNewMission (index, orderID);
 
 		if (con [index] != null) {
-			Transform trans = null;
-			
-			string missionNode = ConstTools.GetPrefabPath(name_node, Enum_PrefabType.UI);
-			GameObject pre = Resources.Load (missionNode) as GameObject;
+			GameObject pre = Resources.Load (ConstTools.GetPrefabPath(name_node, Enum_PrefabType.UI)) as GameObject;
 			GameObject gameObj = Instantiate (pre, Vector3.zero, Quaternion.identity) as GameObject;
 			gameObj.transform.parent = objParent.transform;
-			trans = gameObj.transform;
+			Transform trans = gameObj.transform;
 			
 			// Starting at zero scale keeps the new row hidden until the TweenScale enabled below
 			// grows it from 0.1 to 1.
